@@ -1,0 +1,16 @@
+using ValbeLio.License.Contracts.Request;
+using ValbeLio.License.Contracts.Response;
+
+namespace ValbeLio.License.Contracts.Abstractions;
+public interface IValbeLioLicenseClient
+{
+    Task<ResultObject<int>> FreeLicenceAsync(FreeLicence request, CancellationToken ct = default);
+    Task<ResultObject<List<ActiveSessionDto>>> GetActiveSessionsAsync(CancellationToken ct = default);
+    HttpClient GetHttpClient();
+    Task<ResultObject<List<LicenseDto>>> GetLicencesAsync(CancellationToken ct = default);
+    Task<ResultObject<UserDto>> GetUserAsync(CancellationToken ct = default);
+    Task<ResultObject<LoginDataDto>> LoginAsync(LoginRequest requestDto, CancellationToken ct = default);
+    Task<ResultObject<LicenceTokenDto>> RefreshSessionAsync(RefreshLicenceDto request, CancellationToken ct = default);
+    Task<ResultObject<LoginDataDto>> RefreshTokenAsync(RefreshTokenRequest requestDto, CancellationToken ct = default);
+    Task<ResultObject<LicenceTokenDto>> UseLicenceAsync(UseLicenceRequest request, CancellationToken ct = default);
+}
