@@ -11,3 +11,10 @@ public class LicenceTokenDto
     public string ProductPackageName { get; set; } = string.Empty;
     public string Token { get; set; } = string.Empty;
 }
+
+public class LoginDataDto
+{
+    public int UserId { get; set; }
+    public string Token { get; set; } = string.Empty;
+    public Guid RefreshToken { get; set; }
+}
