@@ -61,4 +61,23 @@ public class ClientTests : HttpMessageHandler
         Assert.Equal((ResultStatusEnum.ERROR, message, HttpStatusCode.Unauthorized), (result.ResultStatus, result.ErrorMessage, result.HttpStatusCode));
     }
 
+    [Fact]
+    public async Task SignsInAndKeepsTheSession()
+    {
+        var refreshToken = Guid.NewGuid();
+        var authentication = new UserAuthenticationService(_client, new LoginRequest { UserName = "ann", Password = "pw" });
+        _answers.Enqueue("""{"resultStatus":3}""");
+        Answer($$"""{"userId":7,"token":"t1","refreshToken":"{{refreshToken}}"}""");
+        Answer("""{"token":"t2"}""");
+        _answers.Enqueue("{}");
+        await authentication.LoginAsync();
+        Assert.False(authentication.IsAuthenticated());
+        await authentication.LoginAsync();
+        await authentication.RefreshTokenAsync();
+        await _client.GetUserAsync();
+        Assert.True(authentication.IsAuthenticated());
+        Assert.Equal(("/api/login", null, """{"userName":"ann","password":"pw"}"""), _sent[1]);
+        Assert.Equal(("/api/refresh-token", "t1", $$"""{"refreshToken":"{{refreshToken}}","userId":7}"""), _sent[2]);
+        Assert.Equal("t2", _sent[3].Token);
+    }
 }
