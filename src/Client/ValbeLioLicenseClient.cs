@@ -28,9 +28,5 @@ public class ValbeLioLicenseClient : IValbeLioLicenseClient
 
     private async Task<ResultObject<T>> GetAsync<T>(string path, CancellationToken ct) => await ReadAsync<T>(await _httpClient.GetAsync(path, ct), ct);
     private async Task<ResultObject<T>> PostAsync<T>(string path, object request, CancellationToken ct) => await ReadAsync<T>(await _httpClient.PostAsJsonAsync(path, request, ct), ct);
-
-    private async Task<ResultObject<T>> ReadAsync<T>(HttpResponseMessage response, CancellationToken ct)
-    {
-        return await _httpResponseService.ProcessResponse<T>(response, ct) ?? new ResultObject<T> { ResultStatus = ResultStatusEnum.ERROR, HttpStatusCode = response.StatusCode };
-    }
+    private async Task<ResultObject<T>> ReadAsync<T>(HttpResponseMessage response, CancellationToken ct) => await _httpResponseService.ProcessResponse<T>(response, ct) ?? new ResultObject<T> { ResultStatus = ResultStatusEnum.ERROR, HttpStatusCode = response.StatusCode };
 }

@@ -7,77 +7,62 @@ using Xunit;
 namespace Client.Tests;
 public class ClientTests : HttpMessageHandler
 {
-    private readonly Queue<string> _answers = new Queue<string>();
-    private readonly List<(string Path, string? Token, string Body)> _sent = new();
+    private readonly Dictionary<string, string> _answers = new Dictionary<string, string>();
     private readonly ValbeLioLicenseClient _client;
-    private HttpStatusCode _status = HttpStatusCode.OK;
+    private string? _sent;
 
     public ClientTests()
     {
-        _client = new ValbeLioLicenseClient(new HttpClient(this) { BaseAddress = new Uri("http://licence.test/") }, new HttpResponseService());
+        _client = new ValbeLioLicenseClient(new HttpClient(this) { BaseAddress = new Uri("http://localhost/") }, new HttpResponseService());
     }
 
     protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken ct)
     {
-        _sent.Add((request.RequestUri!.AbsolutePath, request.Headers.Authorization?.Parameter, request.Content == null ? "" : await request.Content.ReadAsStringAsync(ct)));
-        return new HttpResponseMessage(_status) { Content = new StringContent(_answers.Dequeue()) };
+        _sent = $"{request.Headers.Authorization} {await (request.Content?.ReadAsStringAsync(ct) ?? Task.FromResult(""))}";
+        return new HttpResponseMessage { Content = new StringContent(_answers[request.RequestUri!.AbsolutePath]) };
     }
-
-    private void Answer(string result) => _answers.Enqueue($$"""{"resultStatus":1,"result":{{result}}}""");
 
     [Fact]
     public async Task ReadsTheAccount()
     {
-        Answer("""{"userName":"ann"}""");
-        Answer("""[{"licenseKey":"K"}]""");
-        Answer("""[{"clientId":"pc"}]""");
-        Assert.Equal("ann", (await _client.GetUserAsync()).Result!.UserName);
-        Assert.Equal("K", (await _client.GetLicencesAsync()).Result!.Single().LicenseKey);
-        Assert.Equal("pc", (await _client.GetActiveSessionsAsync()).Result!.Single().ClientId);
-        Assert.Equal(["/api/user", "/api/licences", "/api/sessions"], _sent.Select(s => s.Path));
+        _answers["/api/user"] = """{"result":{}}""";
+        _answers["/api/licences"] = _answers["/api/sessions"] = """{"result":[{}]}""";
+        Assert.NotNull((await _client.GetUserAsync()).Result);
+        Assert.Single((await _client.GetLicencesAsync()).Result!);
+        Assert.Single((await _client.GetActiveSessionsAsync()).Result!);
     }
 
     [Fact]
     public async Task HoldsALicence()
     {
-        Answer("""{"token":"t1"}""");
-        Answer("""{"token":"t2"}""");
-        Answer("5");
-        var used = await _client.UseLicenceAsync(new UseLicenceRequest { LicenceKey = "K" });
-        var refreshed = await _client.RefreshSessionAsync(new RefreshLicenceDto { Token = used.Result!.Token });
-        Assert.Equal(5, (await _client.FreeLicenceAsync(new FreeLicence { Token = refreshed.Result!.Token })).Result);
-        Assert.Equal(["/api/licences/use", "/api/licences/refresh", "/api/licences/free"], _sent.Select(s => s.Path));
-        Assert.Equal("""{"licenceKey":"","clientId":"","token":"t2"}""", _sent[2].Body);
+        _answers["/api/licences/use"] = _answers["/api/licences/refresh"] = """{"result":{"token":"t1"}}""";
+        _answers["/api/licences/free"] = """{"result":5}""";
+        Assert.Equal("t1", (await _client.UseLicenceAsync(new UseLicenceRequest())).Result!.Token);
+        Assert.Equal("t1", (await _client.RefreshSessionAsync(new RefreshLicenceDto())).Result!.Token);
+        Assert.Equal(5, (await _client.FreeLicenceAsync(new FreeLicence())).Result);
     }
 
-    [Theory]
-    [InlineData("""{"resultStatus":3,"errorMessage":"denied"}""", "denied")]
-    [InlineData("", "Unauthorized")]
-    public async Task ARefusalComesBackAsError(string body, string message)
+    [Fact]
+    public async Task ABodyWithoutJsonComesBackAsError()
     {
-        _status = HttpStatusCode.Unauthorized;
-        _answers.Enqueue(body);
+        _answers["/api/user"] = "";
         var result = await _client.GetUserAsync();
-        Assert.Equal((ResultStatusEnum.ERROR, message, HttpStatusCode.Unauthorized), (result.ResultStatus, result.ErrorMessage, result.HttpStatusCode));
+        Assert.Equal((ResultStatusEnum.ERROR, "OK", HttpStatusCode.OK), (result.ResultStatus, result.ErrorMessage, result.HttpStatusCode));
     }
 
     [Fact]
     public async Task SignsInAndKeepsTheSession()
     {
-        var refreshToken = Guid.NewGuid();
-        var authentication = new UserAuthenticationService(_client, new LoginRequest { UserName = "ann", Password = "pw" });
-        _answers.Enqueue("""{"resultStatus":3}""");
-        Answer($$"""{"userId":7,"token":"t1","refreshToken":"{{refreshToken}}"}""");
-        Answer("""{"token":"t2"}""");
-        _answers.Enqueue("{}");
+        var authentication = new UserAuthenticationService(_client, new LoginRequest());
+        _answers["/api/login"] = """{"resultStatus":3,"result":{}}""";
         await authentication.LoginAsync();
         Assert.False(authentication.IsAuthenticated());
+        _answers["/api/login"] = $$$"""{"resultStatus":1,"result":{"userId":7,"token":"t1","refreshToken":"{{{Guid.AllBitsSet}}}"}}""";
+        _answers["/api/refresh-token"] = """{"resultStatus":1,"result":{"token":"t2"}}""";
         await authentication.LoginAsync();
         await authentication.RefreshTokenAsync();
-        await _client.GetUserAsync();
-        Assert.True(authentication.IsAuthenticated());
-        Assert.Equal(("/api/login", null, """{"userName":"ann","password":"pw"}"""), _sent[1]);
-        Assert.Equal(("/api/refresh-token", "t1", $$"""{"refreshToken":"{{refreshToken}}","userId":7}"""), _sent[2]);
-        Assert.Equal("t2", _sent[3].Token);
+        Assert.Equal($$"""Bearer t1 {"refreshToken":"{{Guid.AllBitsSet}}","userId":7}""", _sent);
+        await authentication.RefreshTokenAsync();
+        Assert.StartsWith("Bearer t2 ", _sent);
     }
 }

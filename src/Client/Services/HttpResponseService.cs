@@ -7,16 +7,16 @@ public class HttpResponseService : IHttpResponseService
 {
     public async Task<ResultObject<T>?> ProcessResponse<T>(HttpResponseMessage response, CancellationToken ct = default)
     {
+        ResultObject<T>? result;
         try
         {
-            var result = await response.Content.ReadFromJsonAsync<ResultObject<T>>(ct);
-            if (result != null)
-                result.HttpStatusCode = response.StatusCode;
-            return result;
+            result = await response.Content.ReadFromJsonAsync<ResultObject<T>>(ct);
         }
         catch (JsonException)
         {
-            return new ResultObject<T> { ResultStatus = ResultStatusEnum.ERROR, ErrorMessage = response.ReasonPhrase ?? string.Empty, HttpStatusCode = response.StatusCode };
+            result = new ResultObject<T> { ResultStatus = ResultStatusEnum.ERROR, ErrorMessage = response.ReasonPhrase ?? string.Empty };
         }
+        result?.HttpStatusCode = response.StatusCode;
+        return result;
     }
 }

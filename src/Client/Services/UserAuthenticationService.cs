@@ -9,8 +9,7 @@ public class UserAuthenticationService : IUserAuthenticationService
 {
     private readonly IValbeLioLicenseClient _client;
     private readonly LoginRequest _loginRequest;
-    private LoginDataDto _loginData = new LoginDataDto();
-    private bool _isAuthenticated;
+    private LoginDataDto? _loginData;
 
     public UserAuthenticationService(IValbeLioLicenseClient client, LoginRequest loginRequest)
     {
@@ -18,10 +17,10 @@ public class UserAuthenticationService : IUserAuthenticationService
         _loginRequest = loginRequest;
     }
 
-    public Guid GetRefreshToken() => _loginData.RefreshToken;
-    public string GetToken() => _loginData.Token;
-    public int GetUserId() => _loginData.UserId;
-    public bool IsAuthenticated() => _isAuthenticated;
+    public Guid GetRefreshToken() => _loginData?.RefreshToken ?? Guid.Empty;
+    public string GetToken() => _loginData?.Token ?? string.Empty;
+    public int GetUserId() => _loginData?.UserId ?? 0;
+    public bool IsAuthenticated() => _loginData != null;
     public async Task<ResultObject<LoginDataDto>> LoginAsync(CancellationToken ct = default) => KeepSession(await _client.LoginAsync(_loginRequest, ct));
     public async Task<ResultObject<LoginDataDto>> RefreshTokenAsync(CancellationToken ct = default) => KeepSession(await _client.RefreshTokenAsync(new RefreshTokenRequest(GetUserId(), GetRefreshToken()), ct));
 
@@ -30,7 +29,6 @@ public class UserAuthenticationService : IUserAuthenticationService
         if (result.ResultStatus == ResultStatusEnum.SUCCESS && result.Result != null)
         {
             _loginData = result.Result;
-            _isAuthenticated = true;
             _client.GetHttpClient().DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _loginData.Token);
         }
         return result;
