@@ -7,7 +7,7 @@ using Xunit;
 namespace Client.Tests;
 public class ClientTests : HttpMessageHandler
 {
-    private readonly Dictionary<string, string> _answers = new Dictionary<string, string>();
+    private readonly Dictionary<string, string> _answers = [];
     private readonly ValbeLioLicenseClient _client;
     private string? _sent;
 
@@ -19,7 +19,7 @@ public class ClientTests : HttpMessageHandler
     protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken ct)
     {
         _sent = $"{request.Headers.Authorization} {await (request.Content?.ReadAsStringAsync(ct) ?? Task.FromResult(""))}";
-        return new HttpResponseMessage { Content = new StringContent(_answers[request.RequestUri!.AbsolutePath]) };
+        return new HttpResponseMessage { Content = new StringContent(_answers[request.RequestUri!.LocalPath]) };
     }
 
     [Fact]
@@ -61,7 +61,7 @@ public class ClientTests : HttpMessageHandler
         _answers["/api/refresh-token"] = """{"resultStatus":1,"result":{"token":"t2"}}""";
         await authentication.LoginAsync();
         await authentication.RefreshTokenAsync();
-        Assert.Equal($$"""Bearer t1 {"refreshToken":"{{Guid.AllBitsSet}}","userId":7}""", _sent);
+        Assert.Equal((true, $$"""Bearer t1 {"refreshToken":"{{Guid.AllBitsSet}}","userId":7}"""), (authentication.IsAuthenticated(), _sent));
         await authentication.RefreshTokenAsync();
         Assert.StartsWith("Bearer t2 ", _sent);
     }
