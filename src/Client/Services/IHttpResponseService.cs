@@ -1,5 +1,4 @@
 using ValbeLio.License.Contracts;
-using System.Net.Http;
 
 namespace ValbeLio.License.Client;
 public interface IHttpResponseService
